@@ -655,11 +655,13 @@ public class cardDisplay : MonoBehaviour
         // swipe is handled once.
         if (leftswipe.left == true)
         {
-            // Only cards flagged timeChange play footsteps and dust and raise the footstep pitch.
+            // Only cards flagged timeChange play footsteps and dust, move the clock on one hour and
+            // raise the footstep pitch.
             if (timeChange)
             {
                 foosteps.Play();
                 leftDust.Play();
+                gameManager.nextHour();
                 foostepsPitch = (foostepsPitch) + (0.05f);
                 foosteps.pitch = foostepsPitch;
                 foosteps.Play();
@@ -681,6 +683,7 @@ public class cardDisplay : MonoBehaviour
             {
                 foosteps.Play(2ul);
                 rightDust.Play();
+                gameManager.nextHour();
                 foostepsPitch = (foostepsPitch) + (0.05f);
                 foosteps.pitch = foostepsPitch;
                 foosteps.Play();
