@@ -739,7 +739,15 @@ public class cardDisplay : MonoBehaviour
         // ranges map to decks: 1–250 Forest, 251–350 EvForest, 401–449 Castle, 450–700 Event,
         // 751–800 Grove, 801–850 Dungeon, 851–874 Time, 875–899 Town, 900–999 Death, 1000–1200
         // Main. Numbers in 351–400 and 701–750 route to no deck.
-        if (leavingDungeon == 1)
+        if (tillLeftDungeon == 0)
+        {
+            leavingDungeon = 0;
+            tillLeftDungeon = 5;
+            deactivateAllArrays();
+            MainArray = true;
+            CardNumberArray = 57;
+        }
+        else if (leavingDungeon == 1)
         {
             tillLeftDungeon--;
             if (cardNumber >= 1 && cardNumber <= 250)
@@ -786,14 +794,6 @@ public class cardDisplay : MonoBehaviour
             {
                 NextMainCard();
             }
-        }
-        else if (tillLeftDungeon == 0)
-        {
-            leavingDungeon = 0;
-            tillLeftDungeon = 5;
-            deactivateAllArrays();
-            MainArray = true;
-            CardNumberArray = 57;
         }
         else if (tillRuins == 0)
         {
@@ -857,6 +857,7 @@ public class cardDisplay : MonoBehaviour
             MainArray = true;
             CardNumberArray = 34;
             bookReturn = 0;
+            tillBookReturned = 5;
 
         }
         else if (bookReturn == 1)
@@ -1075,7 +1076,7 @@ public class cardDisplay : MonoBehaviour
                 NextMainCard();
             }
         }
-        else if (tillForestEvent == numForestCards)
+        else if (numForestCards >= tillForestEvent)
         {
             deactivateAllArrays();
             EvForestArray = true;
@@ -5467,6 +5468,11 @@ public class cardDisplay : MonoBehaviour
                 deactivateAllArrays();
                 MainArray = true;
                 CardNumberArray = 21;
+                break;
+            case 274:
+                deactivateAllArrays();
+                MainArray = true;
+                CardNumberArray = 38;
                 break;
             case 1065:
                  deactivateAllArrays();
