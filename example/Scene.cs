@@ -42,9 +42,9 @@ public class Scene
         InventoryNew inventory = New<InventoryNew>();
         foreach (string item in new[] { "otherItem", "stone", "potionOfDeath", "potionOfLife", "spellOne", "spellTwo", "spStagMeat", "lostBook" })
         {
-            GameObject shown = Hidden();
-            typeof(InventoryNew).GetField(item).SetValue(inventory, shown);
-            scene.items[item] = shown;
+            GameObject icon = Hidden();
+            typeof(InventoryNew).GetField(item).SetValue(inventory, icon);
+            scene.items[item] = icon;
         }
         scene.gameManager = New<GameManager>();
         scene.sound = New<SoundManager>();
