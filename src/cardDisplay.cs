@@ -1076,7 +1076,7 @@ public class cardDisplay : MonoBehaviour
                 NextMainCard();
             }
         }
-        else if (numForestCards >= tillForestEvent)
+        else if (ForestArray && numForestCards >= tillForestEvent)
         {
             deactivateAllArrays();
             EvForestArray = true;

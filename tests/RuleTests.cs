@@ -105,7 +105,7 @@ public class RuleTests
     [Fact]
     public void PlayGoesOnPastTheReturnedBook()
     {
-        Game game = new Game();
+        Game game = new Game(open: 1);
         game.display.bookReturn = 1;
         Assert.Equal(1035, game.Swipe("llllll"));
         Assert.Equal(1037, game.Swipe("l"));
@@ -114,9 +114,10 @@ public class RuleTests
     [Fact]
     public void ForestEventsStillComeAfterAWerewolfBite()
     {
-        Game game = new Game(open: 490, seed: 3);
+        Game game = new Game(open: 490, seed: 4);
         game.display.SavedLocation0 = 0;
         Assert.Equal(491, game.Swipe("lllllll"));
+        Assert.Equal(492, game.Swipe("l"));
         int events = 0;
         for (int i = 0; i < 40; i++)
         {
