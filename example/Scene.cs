@@ -181,6 +181,7 @@ public class Scene
             + $"  energy {stats.curEnergy}  karma {stats.curKarma}  health {stats.curHealth}  wildlife {stats.curWildlife}\n"
             + $"  coins {inventory.coinsAmount}  food {inventory.foodBag}  water {inventory.water}  held: {string.Join(" ", held)}\n"
             + $"  hour {gameManager.curTime}  music: {string.Join(" ", music.Where(track => sound.tracks[track].isPlaying))}"
-            + $"  rain: {(display.rain.isPlaying ? "yes" : "no")}  triggers: {triggers}\n";
+            + $"  rain: {(display.rain.isPlaying ? "yes" : "no")}  poison: {(display.poison.activeSelf ? "yes" : "no")}"
+            + $"  triggers: {triggers}\n";
     }
 }

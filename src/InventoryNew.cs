@@ -36,7 +36,7 @@ public class InventoryNew : MonoBehaviour
 
     public void useCoins(int amount)
     {
-        coinsAmount = coinsAmount - amount;
+        coinsAmount = System.Math.Max(coinsAmount - amount, 0);
     }
 
     public void foodBagFill()

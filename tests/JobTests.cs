@@ -140,6 +140,10 @@ public class JobTests
         Assert.Equal(880, game.Swipe("ll"));
         Assert.Contains("coins 0  food 0  water 2", game.screen);
 
+        game = new Game(open: 1015);
+        game.Swipe("l");
+        Assert.Contains("coins 0", game.screen);
+
         game = new Game(open: 1030);
         game.Swipe("l");
         Assert.Contains("held: map1", game.screen);
@@ -200,9 +204,10 @@ public class JobTests
     public void RainStopsAfterItsForestDrawsAndSomeDrawsShakeTheCameraAndTheCureHidesThePoison()
     {
         Game game = new Game(open: 1013);
+        Assert.Contains("poison: yes", game.screen);
         game.Swipe("l");
         Assert.False(PoisonGlow.instance.gameObject.activeSelf);
-        Assert.False(game.display.poison.activeSelf);
+        Assert.Contains("poison: no", game.screen);
 
         game = new Game(open: 565);
         game.Swipe("l");
