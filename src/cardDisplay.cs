@@ -1692,8 +1692,6 @@ public class cardDisplay : MonoBehaviour
                 case 229:
                     if (swipe == 1)
                     {
-                        // Range(1, 17) yields 1–16. Values with no case leave CardNumberArray and
-                        // the active deck unchanged.
                         int dungeon = Random.Range(1, 17);
                         switch (dungeon)
                         {
@@ -1707,7 +1705,7 @@ public class cardDisplay : MonoBehaviour
                                 CardNumberArray = 59;
                                 break;
                             case 4:
-                                CardNumberArray = 50;
+                                CardNumberArray = 60;
                                 break;
                             case 5:
                                 CardNumberArray = 61;
@@ -1727,22 +1725,22 @@ public class cardDisplay : MonoBehaviour
                             case 10:
                                 CardNumberArray = 66;
                                 break;
-                            case 12:
+                            case 11:
                                 CardNumberArray = 67;
                                 break;
-                            case 13:
+                            case 12:
                                 CardNumberArray = 68;
                                 break;
-                            case 14:
+                            case 13:
                                 CardNumberArray = 75;
                                 break;
-                            case 15:
+                            case 14:
                                 CardNumberArray = 76;
                                 break;
-                            case 16:
+                            case 15:
                                 CardNumberArray = 96;
                                 break;
-                            case 17:
+                            case 16:
                                 CardNumberArray = 111;
                                 break;
                         }
@@ -1913,11 +1911,12 @@ public class cardDisplay : MonoBehaviour
                     }
                     else if (randomForest == 78 && (gameManager.curTime > 20 || gameManager.curTime < 4))
                     {
+                        cardTrue = true;
                         while (cardTrue)
                         {
-                            cardTrue = false;
                             int rand2 = Random.Range(0, 154);
-                            for (int i = 0; i < 15; i++)
+                            cardTrue = rand2 == 78;
+                            for (int i = 0; i < 10; i++)
                             {
                                 if (usedCards[i] == rand2)
                                 {
@@ -1926,8 +1925,7 @@ public class cardDisplay : MonoBehaviour
                             }
                             if (!cardTrue)
                             {
-                                randomForest = rand;
-                                CardNumberArray = randomForest;
+                                randomForest = rand2;
                             }
                         }
                     }
@@ -1935,13 +1933,8 @@ public class cardDisplay : MonoBehaviour
                     {
                         randomForest = randomForest + 1;
                     }
-                    else
-                    {
-                        // Only this branch and the night branch for 78 set CardNumberArray from
-                        // the draw.
-                        CardNumberArray = randomForest;
-                    }
                 }
+                CardNumberArray = randomForest;
 
                 // The drawn value is recorded even when it was redirected, so the redirect target
                 // is excluded from the next draws. The write position wraps at the buffer length,

@@ -83,6 +83,11 @@ public class RuleTests
             int[] evForest = (int[])game.display.usedEvForest.Clone();
             game.Swipe(keys.Next(2) == 0 ? "l" : "r");
             AssertNotRecent(forest, game.display.usedCards, forestSwaps);
+            int[] recorded = game.display.usedCards.Where((card, place) => card != forest[place]).ToArray();
+            if (game.display.ForestArray && recorded.Length > 0)
+            {
+                Assert.Equal(recorded[0], game.display.CardNumberArray);
+            }
             AssertNotRecent(evForest, game.display.usedEvForest, evForestSwaps);
         }
     }
