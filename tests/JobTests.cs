@@ -51,6 +51,12 @@ public class JobTests
         game = new Game(open: 275);
         game.display.SavedLocation1 = 1;
         Assert.Equal(1022, game.Swipe("l"));
+
+        game = new Game(open: 67, seed: 3);
+        game.scene.gameManager.curTime = 12;
+        game.display.SavedLocation2 = 1;
+        Assert.Equal(1001, game.Swipe("l"));
+        Assert.Contains("hour 8", game.screen);
     }
 
     [Fact]
