@@ -5719,12 +5719,12 @@ public class cardDisplay : MonoBehaviour
     }
 
     /// <summary>
-    /// Resolves one block with the same 0-or-1 roll. winFight is not cleared here, so a loss keeps
-    /// the value from the previous fight or defend call.
+    /// Resolves one block with the same 0-or-1 roll. winFight is cleared first, as in fight.
     /// </summary>
     public void defend(int defendChoice)
     {
         int defendChance = Random.Range(0, 2);
+        winFight = false;
         if (defendChoice == 2)
         {
             if (defendChance == 0)

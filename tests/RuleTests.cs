@@ -22,6 +22,20 @@ public class RuleTests
         Assert.EndsWith("triggers: " + triggers + "\n", game.screen);
     }
 
+    [Fact]
+    public void ABlockLostAfterAnEarlierFightWonGoesBackToTheFoe()
+    {
+        Game game = new Game(open: 453);
+        game.scene.gameManager.curTime = 12;
+        game.Swipe("r");
+        for (int i = 0; i < 100 && game.display.cardNumber != 451; i++)
+        {
+            game.Swipe("l");
+        }
+        Assert.Equal(452, game.Swipe("rrr"));
+        Assert.Contains("triggers: Hurt BlockBroken", game.screen);
+    }
+
     [Theory]
     [InlineData(877, 884)]
     [InlineData(879, 885)]
