@@ -1575,10 +1575,9 @@ public class cardDisplay : MonoBehaviour
                     if (swipe == 2)
                     {
                         // Range(58, 69) yields 58–68. Subtracting 1 gives Forest indexes 57–67.
-                        int rand = Random.Range(58, 69);
                         deactivateAllArrays();
                         ForestArray = true;
-                        CardNumberArray = rand - 1;
+                        CardNumberArray = Random.Range(58, 69) - 1;
                     }
                     else
                     {
@@ -1588,10 +1587,9 @@ public class cardDisplay : MonoBehaviour
                     break;
                 case 206:
                     // Range(66, 68) yields index 66 or 67.
-                    int rand2 = Random.Range(66, 68);
                     deactivateAllArrays();
                     ForestArray = true;
-                    CardNumberArray = rand2;
+                    CardNumberArray = Random.Range(66, 68);
                     Onward = false;
                     break;
                 case 73:
@@ -4272,10 +4270,9 @@ public class cardDisplay : MonoBehaviour
                 break;
             default:
                 // Range(2, 10) yields a random Castle index from 2 to 9.
-                int cardselect = Random.Range(2, 10);
                 deactivateAllArrays();
                 CastleArray = true;
-                CardNumberArray = cardselect;
+                CardNumberArray = Random.Range(2, 10);
                 break;
         }
 
@@ -4302,10 +4299,9 @@ public class cardDisplay : MonoBehaviour
                 {
                     // Range(1, 14) yields a random Grove index from 1 to 13. The same draw is used
                     // by every random Grove entry.
-                    int rand = Random.Range(1, 14);
                     deactivateAllArrays();
                     GroveArray = true;
-                    CardNumberArray = rand;
+                    CardNumberArray = Random.Range(1, 14);
                 }
                 break;
             case 751:
@@ -4322,10 +4318,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand3 = Random.Range(1, 14);
                     deactivateAllArrays();
                     GroveArray = true;
-                    CardNumberArray = rand3;
+                    CardNumberArray = Random.Range(1, 14);
                 }
                 break;
             case 766:
@@ -4337,10 +4332,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand4 = Random.Range(1, 14);
                     deactivateAllArrays();
                     GroveArray = true;
-                    CardNumberArray = rand4;
+                    CardNumberArray = Random.Range(1, 14);
                 }
                 break;
             case 754:
@@ -4352,17 +4346,15 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand5 = Random.Range(1, 14);
                     deactivateAllArrays();
                     GroveArray = true;
-                    CardNumberArray = rand5;
+                    CardNumberArray = Random.Range(1, 14);
                 }
                 break;
             default:
-                int rand2 = Random.Range(1, 14);
                 deactivateAllArrays();
                 GroveArray = true;
-                CardNumberArray = rand2;
+                CardNumberArray = Random.Range(1, 14);
                 break;
         }
     }
@@ -4411,10 +4403,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand = Random.Range(1, 19);
                     deactivateAllArrays();
                     DungeonArray = true;
-                    CardNumberArray = rand - 1;
+                    CardNumberArray = Random.Range(1, 19) - 1;
                 }
                 break;
             case 810:
@@ -4426,10 +4417,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand = Random.Range(1, 19);
                     deactivateAllArrays();
                     DungeonArray = true;
-                    CardNumberArray = rand - 1;
+                    CardNumberArray = Random.Range(1, 19) - 1;
                 }
                 break;
             case 811:
@@ -4441,10 +4431,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand = Random.Range(1, 19);
                     deactivateAllArrays();
                     DungeonArray = true;
-                    CardNumberArray = rand - 1;
+                    CardNumberArray = Random.Range(1, 19) - 1;
                 }
                 break;
             case 817:
@@ -4456,10 +4445,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand = Random.Range(1, 19);
                     deactivateAllArrays();
                     DungeonArray = true;
-                    CardNumberArray = rand - 1;
+                    CardNumberArray = Random.Range(1, 19) - 1;
                 }
                 break;
             case 807:
@@ -4473,10 +4461,9 @@ public class cardDisplay : MonoBehaviour
                 {
                     BattleAnimations.instance.battleResults(1);
                     InventoryNew.instance.getCoins(1);
-                    int rand = Random.Range(1, 19);
                     deactivateAllArrays();
                     DungeonArray = true;
-                    CardNumberArray = rand - 1;
+                    CardNumberArray = Random.Range(1, 19) - 1;
                 }
                 FindObjectOfType<SoundManager>().Stop("Dungeon", "Fight");
                 break;
@@ -4489,10 +4476,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand = Random.Range(1, 19);
                     deactivateAllArrays();
                     DungeonArray = true;
-                    CardNumberArray = rand - 1;
+                    CardNumberArray = Random.Range(1, 19) - 1;
                 }
                 break;
             case 819:
@@ -4504,10 +4490,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand = Random.Range(1, 19);
                     deactivateAllArrays();
                     DungeonArray = true;
-                    CardNumberArray = rand - 1;
+                    CardNumberArray = Random.Range(1, 19) - 1;
                 }
                 break;
             case 812:
@@ -4522,10 +4507,9 @@ public class cardDisplay : MonoBehaviour
                 }
                 else
                 {
-                    int rand = Random.Range(1, 19);
                     deactivateAllArrays();
                     DungeonArray = true;
-                    CardNumberArray = rand - 1;
+                    CardNumberArray = Random.Range(1, 19) - 1;
                 }
                 break;
             case 820:
@@ -5357,10 +5341,9 @@ public class cardDisplay : MonoBehaviour
                 // Starts the 5-swipe dungeon exit countdown. The next card is still drawn from the
                 // dungeon (indexes 0–17).
                 leavingDungeon = 1;
-                int rand = Random.Range(1, 19);
                 deactivateAllArrays();
                 DungeonArray = true;
-                CardNumberArray = rand - 1;
+                CardNumberArray = Random.Range(1, 19) - 1;
                 break;
             case 288:
                 if (swipe == 1)
@@ -5505,10 +5488,9 @@ public class cardDisplay : MonoBehaviour
                 CardNumberArray = 69;
                 break;
             case 1070:
-                int rand223 = Random.Range(1, 14);
                 deactivateAllArrays();
                 GroveArray = true;
-                CardNumberArray = rand223;
+                CardNumberArray = Random.Range(1, 14);
                 break;
             case 1071:
                 if (swipe == 1)
@@ -5563,10 +5545,9 @@ public class cardDisplay : MonoBehaviour
             case 1044:
                 if (swipe == 1)
                 {
-                    int randocheck = Random.Range(1, 14);
                     deactivateAllArrays();
                     GroveArray = true;
-                    CardNumberArray = randocheck;
+                    CardNumberArray = Random.Range(1, 14);
                     secretOpen = 1;
                     
                 }
@@ -5588,10 +5569,9 @@ public class cardDisplay : MonoBehaviour
             case 1046:
                 if (swipe == 1)
                 {
-                    int randocheck2 = Random.Range(1, 14);
                     deactivateAllArrays();
                     GroveArray = true;
-                    CardNumberArray = randocheck2;
+                    CardNumberArray = Random.Range(1, 14);
                     secretOpen = 1;
                 }
                 else
@@ -5652,8 +5632,7 @@ public class cardDisplay : MonoBehaviour
     /// </summary>
     void pickRandomEventTime()
     {
-        int rand = Random.Range(3, 6);
-        tillForestEvent = rand;
+        tillForestEvent = Random.Range(3, 6);
     }
 
     /// <summary>
