@@ -32,8 +32,8 @@ public class cardDisplay : MonoBehaviour
     /// </summary>
     public int[] usedCards = new int[10];
     /// <summary>
-    /// Ring buffer of the last 7 random EvForest indexes. The 7 must match the scan loop and the
-    /// wrap check in NextEvForestCard.
+    /// Ring buffer of the last 7 random EvForest indexes. Its size bounds both the duplicate scan
+    /// and the wrap-around in NextEvForestCard.
     /// </summary>
     public int[] usedEvForest = new int[7];
     public bool ForestArray = false;
@@ -1838,7 +1838,7 @@ public class cardDisplay : MonoBehaviour
             // Range(0, 170) yields 0–169. Draws above 154 are redirected to one of the indexes
             // 57–68.
             int rand = Random.Range(0, 170);
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < usedCards.Length; i++)
             {
                 if (usedCards[i] == rand)
                 {
@@ -1915,7 +1915,7 @@ public class cardDisplay : MonoBehaviour
                         {
                             int rand2 = Random.Range(0, 154);
                             cardTrue = rand2 == 78;
-                            for (int i = 0; i < 10; i++)
+                            for (int i = 0; i < usedCards.Length; i++)
                             {
                                 if (usedCards[i] == rand2)
                                 {
@@ -1940,7 +1940,7 @@ public class cardDisplay : MonoBehaviour
                 // so with 10 slots it cycles 0..9.
                 usedCards[usedCardPlace] = randomForest;
                 usedCardPlace++;
-                if (usedCardPlace == 15 || usedCardPlace >= usedCards.Length)
+                if (usedCardPlace >= usedCards.Length)
                 {
                     usedCardPlace = 0;
                 }
@@ -2336,7 +2336,7 @@ public class cardDisplay : MonoBehaviour
                         // drawn more often. The recent-card check runs on the raw value, before
                         // the folds below.
                         int randomEvForest = Random.Range(0, 42);
-                        for (int i = 0; i < 7; i++)
+                        for (int i = 0; i < usedEvForest.Length; i++)
                         {
                             if (usedEvForest[i] == randomEvForest)
                             {
@@ -2378,11 +2378,11 @@ public class cardDisplay : MonoBehaviour
                             EvForestArray = true;
                             CardNumberArray = randomEvForest;
                             // Records the final index after substitution. The write position wraps
-                            // at 7, matching the length of usedEvForest.
+                            // at the length of usedEvForest.
                             usedEvForest[usedCardEvForest] = randomEvForest;
                             Debug.Log("used place: " + usedCardEvForest + " good card: " + randomEvForest + " usedforest" + usedEvForest[usedCardEvForest]);
                             usedCardEvForest++;
-                            if (usedCardEvForest == 7)
+                            if (usedCardEvForest == usedEvForest.Length)
                             {
                                 usedCardEvForest = 0;
                             }
