@@ -181,7 +181,7 @@ public class cardDisplay : MonoBehaviour
     /// Swipes left before Main card 31 is forced once haveRuins is set.
     /// </summary>
     public int tillRuins = 5;
-    int usedCardEvForest = 0;
+    int usedEvForestPlace = 0;
 
     /// <summary>
     /// Forest draws left before the rain effect stops. NextForestCard decrements it and stops the
@@ -1830,11 +1830,11 @@ public class cardDisplay : MonoBehaviour
     void nextRandomForest()
     {
         numForestCards++;
-        bool cardTrue = true;
+        bool drawAgain = true;
         int randomForest = 0;
-        while (cardTrue)
+        while (drawAgain)
         {
-            cardTrue = false;
+            drawAgain = false;
             // Range(0, 170) yields 0–169. Draws above 154 are redirected to one of the indexes
             // 57–68.
             int rand = Random.Range(0, 170);
@@ -1842,10 +1842,10 @@ public class cardDisplay : MonoBehaviour
             {
                 if (usedCards[i] == rand)
                 {
-                    cardTrue = true;
+                    drawAgain = true;
                 }
             }
-            if (!cardTrue)
+            if (!drawAgain)
             {
                 randomForest = rand;
                 if (randomForest > 154 && randomForest <= 170)
@@ -1910,19 +1910,19 @@ public class cardDisplay : MonoBehaviour
                     }
                     else if (randomForest == 78 && (gameManager.curTime > 20 || gameManager.curTime < 4))
                     {
-                        cardTrue = true;
-                        while (cardTrue)
+                        drawAgain = true;
+                        while (drawAgain)
                         {
                             int rand2 = Random.Range(0, 154);
-                            cardTrue = rand2 == 78;
+                            drawAgain = rand2 == 78;
                             for (int i = 0; i < usedCards.Length; i++)
                             {
                                 if (usedCards[i] == rand2)
                                 {
-                                    cardTrue = true;
+                                    drawAgain = true;
                                 }
                             }
-                            if (!cardTrue)
+                            if (!drawAgain)
                             {
                                 randomForest = rand2;
                             }
@@ -2024,7 +2024,7 @@ public class cardDisplay : MonoBehaviour
     /// </summary>
     void NextEvForestCard()
     {
-        bool cardTrue = true;
+        bool drawAgain = true;
         NextIsMainEvent();
         if (nextIsMain)
         {
@@ -2329,9 +2329,9 @@ public class cardDisplay : MonoBehaviour
                     }
                     break;
                 default:
-                    while (cardTrue)
+                    while (drawAgain)
                     {
-                        cardTrue = false;
+                        drawAgain = false;
                         // Range(0, 42) yields 0–41, and 39–41 are folded onto 19, so index 19 is
                         // drawn more often. The recent-card check runs on the raw value, before
                         // the folds below.
@@ -2340,10 +2340,10 @@ public class cardDisplay : MonoBehaviour
                         {
                             if (usedEvForest[i] == randomEvForest)
                             {
-                                cardTrue = true;
+                                drawAgain = true;
                             }
                         }
-                        if (!cardTrue)
+                        if (!drawAgain)
                         {
                             if (randomEvForest > 38 && randomEvForest < 42)
                             {
@@ -2379,12 +2379,12 @@ public class cardDisplay : MonoBehaviour
                             CardNumberArray = randomEvForest;
                             // Records the final index after substitution. The write position wraps
                             // at the length of usedEvForest.
-                            usedEvForest[usedCardEvForest] = randomEvForest;
-                            Debug.Log("used place: " + usedCardEvForest + " good card: " + randomEvForest + " usedforest" + usedEvForest[usedCardEvForest]);
-                            usedCardEvForest++;
-                            if (usedCardEvForest == usedEvForest.Length)
+                            usedEvForest[usedEvForestPlace] = randomEvForest;
+                            Debug.Log("used place: " + usedEvForestPlace + " good card: " + randomEvForest + " usedforest" + usedEvForest[usedEvForestPlace]);
+                            usedEvForestPlace++;
+                            if (usedEvForestPlace == usedEvForest.Length)
                             {
-                                usedCardEvForest = 0;
+                                usedEvForestPlace = 0;
                             }
 
                         }
