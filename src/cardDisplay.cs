@@ -448,7 +448,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Forest[CardNumberArray].leftHealth;
             leftWildlife = Forest[CardNumberArray].leftWildlife;
             cardActive = Forest[CardNumberArray].cardActive;
-            timeChange = Forest[CardNumberArray].timeChange;
         }
         if (EvForestArray == true)
         {
@@ -468,7 +467,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = EvForest[CardNumberArray].leftHealth;
             leftWildlife = EvForest[CardNumberArray].leftWildlife;
             cardActive = EvForest[CardNumberArray].cardActive;
-            timeChange = EvForest[CardNumberArray].timeChange;
         }
         if (EventArray == true)
         {
@@ -488,7 +486,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Event[CardNumberArray].leftHealth;
             leftWildlife = Event[CardNumberArray].leftWildlife;
             cardActive = Event[CardNumberArray].cardActive;
-            timeChange = Event[CardNumberArray].timeChange;
         }
         if (CastleArray == true)
         {
@@ -508,7 +505,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Castle[CardNumberArray].leftHealth;
             leftWildlife = Castle[CardNumberArray].leftWildlife;
             cardActive = Castle[CardNumberArray].cardActive;
-            timeChange = Castle[CardNumberArray].timeChange;
         }
         if (GroveArray == true)
         {
@@ -528,7 +524,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Grove[CardNumberArray].leftHealth;
             leftWildlife = Grove[CardNumberArray].leftWildlife;
             cardActive = Grove[CardNumberArray].cardActive;
-            timeChange = Grove[CardNumberArray].timeChange;
         }
         if (DungeonArray == true)
         {
@@ -548,7 +543,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Dungeon[CardNumberArray].leftHealth;
             leftWildlife = Dungeon[CardNumberArray].leftWildlife;
             cardActive = Dungeon[CardNumberArray].cardActive;
-            timeChange = Dungeon[CardNumberArray].timeChange;
         }
         if (TimeArray == true)
         {
@@ -568,7 +562,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Time[CardNumberArray].leftHealth;
             leftWildlife = Time[CardNumberArray].leftWildlife;
             cardActive = Time[CardNumberArray].cardActive;
-            timeChange = Time[CardNumberArray].timeChange;
         }
         if (TownArray == true)
         {
@@ -588,7 +581,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Town[CardNumberArray].leftHealth;
             leftWildlife = Town[CardNumberArray].leftWildlife;
             cardActive = Town[CardNumberArray].cardActive;
-            timeChange = Town[CardNumberArray].timeChange;
         }
         if (DeathArray == true)
         {
@@ -608,7 +600,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Death[CardNumberArray].leftHealth;
             leftWildlife = Death[CardNumberArray].leftWildlife;
             cardActive = Death[CardNumberArray].cardActive;
-            timeChange = Death[CardNumberArray].timeChange;
         }
         if (MainArray == true)
         {
@@ -628,7 +619,6 @@ public class cardDisplay : MonoBehaviour
             leftHealth = Main[CardNumberArray].leftHealth;
             leftWildlife = Main[CardNumberArray].leftWildlife;
             cardActive = Main[CardNumberArray].cardActive;
-            timeChange = Main[CardNumberArray].timeChange;
         }
 
         if (beginleft.left == true)
@@ -662,7 +652,7 @@ public class cardDisplay : MonoBehaviour
                 foosteps.Play();
                 leftDust.Play();
                 gameManager.nextHour();
-                foostepsPitch = (foostepsPitch) + (0.05f);
+                foostepsPitch += 0.05f;
                 foosteps.pitch = foostepsPitch;
                 foosteps.Play();
             }
@@ -684,7 +674,7 @@ public class cardDisplay : MonoBehaviour
                 foosteps.Play(2ul);
                 rightDust.Play();
                 gameManager.nextHour();
-                foostepsPitch = (foostepsPitch) + (0.05f);
+                foostepsPitch += 0.05f;
                 foosteps.pitch = foostepsPitch;
                 foosteps.Play();
             }
