@@ -1740,8 +1740,7 @@ public class cardDisplay : MonoBehaviour
                     break;
                     
                 // Cards 67–69 only reach here when forestAndOnward allowed them. cardNumber is set
-                // to 911 so that nextCard's 900–999 check hands it on to NextDeathCard and the
-                // swipe handlers see it.
+                // to 911 so that nextCard's 911 check and the swipe handlers see it.
                 case 67:
                     deactivateAllArrays();
                     DeathArray = true;
@@ -5940,8 +5939,8 @@ public class cardDisplay : MonoBehaviour
     bool forestAndOnward()
     {
         Onward = false;
-        // Range(1, 4) yields 1, 2 or 3.
-        int oneInThree = Random.Range(1, 4);
+        // Range(1, 3) yields 1 or 2.
+        int oneInThree = Random.Range(1, 3);
         switch (cardNumber)
         {
             

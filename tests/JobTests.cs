@@ -55,8 +55,9 @@ public class JobTests
         game = new Game(open: 67, seed: 3);
         game.scene.gameManager.curTime = 12;
         game.display.SavedLocation2 = 1;
-        Assert.Equal(1001, game.Swipe("l"));
-        Assert.Contains("hour 8", game.screen);
+        game.Swipe("l");
+        Assert.Equal("Forest", game.scene.Deck());
+        Assert.Contains("hour 13", game.screen);
     }
 
     [Fact]
